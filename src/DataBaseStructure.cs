@@ -88,6 +88,17 @@ namespace Charge
         public UInt16 m_data_len;
         public byte m_data_type;
     }	//接收到的GPRS队列数据
+    public struct GPRS_USER_INFO
+    {
+        [MarshalAsAttribute(UnmanagedType.ByValTStr, SizeConst = 12)]
+        public string m_userid;
+        [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 4)]
+        public byte[] m_update_time;//最后更新时间,秒
+        public byte m_status;//1在线
+    }	//GPRS终端信息
+    public class GprsEventArgs : EventArgs
+    {
+    }
     /* 用于卡片存储的数据块 */
     [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
     public struct ICMisc
@@ -165,5 +176,24 @@ namespace Charge
         public uint ID;
         public string Info;
         public string Time;
+    }
+    /* 字节与各数据类型的互相转换 */
+    [StructLayout(LayoutKind.Explicit)]
+    public struct TDTValue
+    {
+        [FieldOffset(0)] public byte b0;
+        [FieldOffset(1)] public byte b1;
+        [FieldOffset(2)] public byte b2;
+        [FieldOffset(3)] public byte b3;
+        [FieldOffset(4)] public byte b4;
+        [FieldOffset(5)] public byte b5;
+        [FieldOffset(6)] public byte b6;
+        [FieldOffset(7)] public byte b7;
+        [FieldOffset(0)] public Int16 i16;
+        [FieldOffset(0)] public UInt16 u16;
+        [FieldOffset(0)] public Int32 i32;
+        [FieldOffset(0)] public UInt32 u32;
+        [FieldOffset(0)] public float f;
+        [FieldOffset(0)] public double db;
     }
 }

@@ -6,15 +6,6 @@ using System.Text;
 namespace Charge
 {
     /// <summary>
-    /// Card key record passed to StartSql.UpdateCardKey. This form always saves it with Enable set
-    /// to 1.
-    /// </summary>
-    public struct CardKey
-    {
-        public int Enable;
-        public string KeyA;
-    }
-    /// <summary>
     /// 设置卡密
     /// </summary>
     public partial class Fm_CardPassword : Form

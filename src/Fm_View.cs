@@ -8,17 +8,6 @@ using System.Diagnostics;
 
 namespace Charge
 {
-    /// <summary>
-    /// 注册信息结构体
-    /// </summary>    
-    public struct Regist
-    {
-        /// <summary>
-        /// One row of the Regist table. Info is matched against this machine's serial number.
-        /// </summary>
-        public string Info;
-        public string Passwd;
-    }
     public partial class Fm_View : Form
     {
         /// <summary>

@@ -15,6 +15,11 @@ namespace Charge
         public static string strDBUser = "";
         public static string strDBPass = "";
         public static int nSqlType = 0;
+        public enum SQLTYPEINT
+        {
+            MICROSOFT = 0,
+            SQLLIGHT = 1,
+        }
 
         private static SqlManager _Instance;
         private bool bConnected = false;
