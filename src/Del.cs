@@ -710,6 +710,10 @@ namespace Charge
             bool flag3 = printDialog.ShowDialog() == DialogResult.OK;
             if (flag3)
             {
+                // The preview has already run the pages and left the counter and its preview
+                // controller on the document, so printing starts again from page 1 on the printer.
+                Del.l_Page = 1;
+                printDocument.PrintController = new StandardPrintController();
                 printDocument.Print();
             }
         }

@@ -76,9 +76,9 @@ namespace Charge
             // Reload the stored key so the old-key check compares against the current value in
             // StartSql.KEYA.
             StartSql.ReadCardKey();
-            // The stored key bytes are decoded as UTF-8. A wrong old key keeps the form open for a
-            // retry, while either update outcome closes it.
-            if (Encoding.UTF8.GetString(StartSql.KEYA).CompareTo(TB_PW_OLD.Text) == 0)
+            // The stored key bytes are decoded as UTF-8, less the zero bytes that pad them to 6. A
+            // wrong old key keeps the form open for a retry, while either update outcome closes it.
+            if (Encoding.UTF8.GetString(StartSql.KEYA).TrimEnd('\0').CompareTo(TB_PW_OLD.Text) == 0)
             {
                 CardKey ck = new CardKey();
                 ck.Enable = 1;

@@ -363,7 +363,7 @@ namespace Charge
                 DataRowCollection drc = glSqlManager.DataAdapter(strCmd).Rows;
                 foreach (DataRow dr in drc)
                 {
-                    add.ID = Convert.ToUInt32(dr["ID"]);
+                    add.ID = dr.Table.Columns.Contains("ID") ? Convert.ToUInt32(dr["ID"]) : 0;//SQLite 的 SystemLog 表没有 ID 列
                     add.Info = dr["Info"].ToString();
                     add.Time = dr["Time"].ToString();
                     lSystemLog.Add(add);
