@@ -53,11 +53,6 @@ namespace Charge.Tests
             return login.DialogResult == DialogResult.OK;
         }
 
-        public static object Rows(string sql)
-        {
-            return StartSql.glSqlManager.DataAdapter(sql).Rows;
-        }
-
         public static T Open<T>() where T : Form, new()
         {
             T form = new T();
@@ -102,6 +97,18 @@ namespace Charge.Tests
             List<string> seen = Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click"));
             form.Close();
             return seen;
+        }
+
+        /// <summary>
+        /// 充值 in the 充值 window; the receipt's print dialog is cancelled unless print says OK.
+        /// </summary>
+        public static List<string> Charge(Recharge form, string id, string card, string danjia, string cl, object print = null)
+        {
+            Ui.Set(form, "TB_BIANHAO", id);
+            Ui.Set(form, "TB_KAHAO", card);
+            Ui.Set(form, "TB_DANJIA", danjia);
+            Ui.Set(form, "TB_CL", cl);
+            return Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click"), DialogResult.OK, print ?? DialogResult.Cancel);
         }
 
         /// <summary>

@@ -37,11 +37,7 @@ namespace Charge.Tests
             App.IssueCard("1", "100", "张三", "111", "甲厂");
             string opened = Rows("InitCard")[0]["Time"].ToString();
             Recharge recharge = App.Open<Recharge>();
-            Ui.Set(recharge, "TB_BIANHAO", "1");
-            Ui.Set(recharge, "TB_KAHAO", "100");
-            Ui.Set(recharge, "TB_DANJIA", "3.5");
-            Ui.Set(recharge, "TB_CL", "35");
-            Ui.Do(() => Ui.Click(recharge, "BTN_XINZENG_Click"), DialogResult.OK, DialogResult.Cancel);
+            App.Charge(recharge, "1", "100", "3.5", "35");
             recharge.Close();
 
             Del form = App.Open<Del>();
@@ -90,14 +86,13 @@ namespace Charge.Tests
             StartSql.glSqlManager.ExecuteUpdate("UPDATE Del SET DelTime = '2020-03-01 08:00:00'");
             List(form).Items.Clear();
 
-            ToolStrip strip = Ui.Get<ToolStrip>(form, "toolStrip1");
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[4]).Control).Value = new DateTime(2020, 3, 2);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 3, 2);
+            Ui.Date(form, 4, new DateTime(2020, 3, 2));
+            Ui.Date(form, 6, new DateTime(2020, 3, 2));
             Assert.Equal(new[] { "该时间段无销户记录!" }, Ui.Do(() => Ui.Click(form, "toolStripButton1_Click")));
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[4]).Control).Value = new DateTime(2020, 3, 1);
+            Ui.Date(form, 4, new DateTime(2020, 3, 1));
             Assert.Empty(Ui.Do(() => Ui.Click(form, "toolStripButton1_Click")));
             Assert.Single(List(form).Items);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 2, 1);
+            Ui.Date(form, 6, new DateTime(2020, 2, 1));
             Assert.Equal(new[] { "开始时间不能大于结束时间" }, Ui.Do(() => Ui.Click(form, "toolStripButton1_Click")));
 
             Assert.Equal(new[] { "请输入信息" }, Ui.Do(() => Ui.Click(form, "button1_Click")));

@@ -119,11 +119,6 @@ namespace Charge.Tests
             Assert.Equal(new[] { "未查询到该卡信息" }, Ui.Do(() => Ui.Click(form, "BTN_XIUGAI_Click")));
         }
 
-        static DateTimePicker Picker(InitCard form, int index)
-        {
-            return (DateTimePicker)((ToolStripControlHost)Ui.Get<ToolStrip>(form, "toolStrip1").Items[index]).Control;
-        }
-
         [Fact]
         public void QueryByDate_ListsBothDaysIncluded()
         {
@@ -133,17 +128,17 @@ namespace Charge.Tests
             StartSql.glSqlManager.ExecuteUpdate("UPDATE InitCard SET Time = '2020-03-01 23:59:00' WHERE UserID = 2");
             InitCard form = App.Open<InitCard>();
 
-            Picker(form, 6).Value = new DateTime(2020, 3, 1);
-            Picker(form, 8).Value = new DateTime(2020, 3, 1);
+            Ui.Date(form, 6, new DateTime(2020, 3, 1));
+            Ui.Date(form, 8, new DateTime(2020, 3, 1));
             Assert.Empty(Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click")));
             Assert.Single(List(form).Items);
             Assert.Equal("2", List(form).Items[0].Text);
 
-            Picker(form, 8).Value = DateTime.Today;
+            Ui.Date(form, 8, DateTime.Today);
             Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click"));
             Assert.Equal(2, List(form).Items.Count);
 
-            Picker(form, 6).Value = DateTime.Today.AddDays(1);
+            Ui.Date(form, 6, DateTime.Today.AddDays(1));
             Assert.Equal(new[] { "开始时间不能大于结束时间" }, Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click")));
         }
 

@@ -42,15 +42,6 @@ namespace Charge.Tests
             return (block[10] << 24) | (block[11] << 16) | (block[12] << 8) | block[13];
         }
 
-        static System.Collections.Generic.List<string> Charge(Recharge form, string id, string card, string danjia, string cl, object print = null)
-        {
-            Ui.Set(form, "TB_BIANHAO", id);
-            Ui.Set(form, "TB_KAHAO", card);
-            Ui.Set(form, "TB_DANJIA", danjia);
-            Ui.Set(form, "TB_CL", cl);
-            return Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click"), DialogResult.OK, print ?? DialogResult.Cancel);
-        }
-
         /// <summary>
         /// The meter has used up the charge: the card's amount goes back to 0.
         /// </summary>
@@ -73,7 +64,7 @@ namespace Charge.Tests
         {
             App.IssueCard("1", "100");
             Recharge form = App.Open<Recharge>();
-            Assert.Equal(new[] { "充值成功", "Print" }, Charge(form, "1", "100", "3.5", "100"));
+            Assert.Equal(new[] { "充值成功", "Print" }, App.Charge(form, "1", "100", "3.5", "100"));
 
             Assert.Equal(10000, Amount());
             byte[] block = App.Block(1);
@@ -94,10 +85,10 @@ namespace Charge.Tests
             App.IssueCard("2", "200");
             Recharge form = App.Open<Recharge>();
             Assert.Equal("充量", Ui.Get<Label>(form, "label8").Text);
-            Charge(form, "2", "200", "3.5", "10");
+            App.Charge(form, "2", "200", "3.5", "10");
             Assert.Equal(1000, Amount());
             UseUp();
-            Charge(form, "2", "200", "4", "2.5");
+            App.Charge(form, "2", "200", "4", "2.5");
             Assert.Equal(250, Amount());
             Assert.Equal("10 3.5 35 10 35", Values(ChargeRows()[0]));
             Assert.Equal("2.5 4 10 12.5 45", Values(ChargeRows()[1]));
@@ -120,13 +111,13 @@ namespace Charge.Tests
             Assert.Equal(new[] { "单价要为数字" }, Ui.Do(() => Ui.Set(form, "TB_DANJIA", "a")));
             Assert.Equal(new[] { "总价要为数字" }, Ui.Do(() => Ui.Set(form, "TB_CL", "x")));
 
-            Assert.Equal(new[] { "该客户编号与卡号无开卡记录" }, Charge(form, "3", "301", "2", "10"));
-            Assert.Equal(new[] { "充值成功", "Print" }, Charge(form, "3", "300", "2", "10"));
-            Assert.Equal(new[] { "卡内还有余额, 不能进行充值" }, Charge(form, "3", "300", "2", "10"));
+            Assert.Equal(new[] { "该客户编号与卡号无开卡记录" }, App.Charge(form, "3", "301", "2", "10"));
+            Assert.Equal(new[] { "充值成功", "Print" }, App.Charge(form, "3", "300", "2", "10"));
+            Assert.Equal(new[] { "卡内还有余额, 不能进行充值" }, App.Charge(form, "3", "300", "2", "10"));
             Assert.Single(ChargeRows());
 
             App.NewCard();
-            Assert.Equal(new[] { "该卡未开卡或卡错误" }, Charge(form, "3", "300", "2", "10"));
+            Assert.Equal(new[] { "该卡未开卡或卡错误" }, App.Charge(form, "3", "300", "2", "10"));
         }
 
         [Fact]
@@ -135,7 +126,7 @@ namespace Charge.Tests
             App.IssueCard("4", "400");
             Recharge form = App.Open<Recharge>();
             Ui.Set(form, "textBox1", "某某热力公司");
-            Assert.Equal(new[] { "充值成功", "Print" }, Charge(form, "4", "400", "3.5", "35", DialogResult.OK));
+            Assert.Equal(new[] { "充值成功", "Print" }, App.Charge(form, "4", "400", "3.5", "35", DialogResult.OK));
             form.Close();
 
             Recharge again = App.Open<Recharge>();
@@ -161,7 +152,7 @@ namespace Charge.Tests
         {
             App.IssueCard("5", "500", "周八", "888", "丁厂");
             Recharge form = App.Open<Recharge>();
-            Charge(form, "5", "500", "3.5", "35");
+            App.Charge(form, "5", "500", "3.5", "35");
             Ui.Set(form, "TB_BIANHAO", "");
             Ui.Set(form, "TB_KAHAO", "");
 
@@ -192,7 +183,7 @@ namespace Charge.Tests
         {
             App.IssueCard("6", "600", "吴九", "999", "戊厂");
             Recharge form = App.Open<Recharge>();
-            Charge(form, "6", "600", "3.5", "35");
+            App.Charge(form, "6", "600", "3.5", "35");
             StartSql.glSqlManager.ExecuteUpdate("INSERT INTO ChargeCard(UserCard, ManagerID, UserID, Time, NearSteam, AccuSteam, Price, TotalPrice, NowPrice) VALUES(700, 1, 7, '2020-03-01 12:00:00', 5, 5, 2, 10, 10)");
 
             ToolStripTextBox customer = Ui.Get<ToolStripTextBox>(form, "TS_TB_BIANHAO");
@@ -205,12 +196,11 @@ namespace Charge.Tests
                 .Invoke(form, new object[] { null, new KeyEventArgs(Keys.Enter) });
             Assert.Equal("700", List(form).Items[0].SubItems[1].Text);
 
-            ToolStrip strip = Ui.Get<ToolStrip>(form, "toolStrip1");
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 3, 1);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[8]).Control).Value = new DateTime(2020, 3, 1);
+            Ui.Date(form, 6, new DateTime(2020, 3, 1));
+            Ui.Date(form, 8, new DateTime(2020, 3, 1));
             Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click"));
             Assert.Single(List(form).Items);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 3, 2);
+            Ui.Date(form, 6, new DateTime(2020, 3, 2));
             Assert.Equal(new[] { "开始时间不能大于结束时间" }, Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click")));
 
             Ui.Set(form, "TB_BIANHAO", "");

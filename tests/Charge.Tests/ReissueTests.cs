@@ -90,13 +90,12 @@ namespace Charge.Tests
             Reissue(form, "3", "300");
             StartSql.glSqlManager.ExecuteUpdate("UPDATE Reissue SET Time = '2020-03-01 08:00:00'");
 
-            ToolStrip strip = Ui.Get<ToolStrip>(form, "toolStrip1");
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[4]).Control).Value = new DateTime(2020, 3, 1);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 3, 1);
+            Ui.Date(form, 4, new DateTime(2020, 3, 1));
+            Ui.Date(form, 6, new DateTime(2020, 3, 1));
             List(form).Items.Clear();
             Assert.Empty(Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click")));
             Assert.Single(List(form).Items);
-            ((DateTimePicker)((ToolStripControlHost)strip.Items[6]).Control).Value = new DateTime(2020, 2, 29);
+            Ui.Date(form, 6, new DateTime(2020, 2, 29));
             Assert.Equal(new[] { "开始时间不能大于结束时间" }, Ui.Do(() => Ui.Click(form, "TS_BTN_QUERYALL_Click")));
 
             foreach (string box in new[] { "TB_BIANHAO", "TB_KAHAO", "TB_LIANXIREN", "TB_DIANHUA", "TB_DANWEI", "TB_DIZHI" }) Ui.Set(form, box, "");

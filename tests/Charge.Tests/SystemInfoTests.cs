@@ -35,11 +35,7 @@ namespace Charge.Tests
 
             App.IssueCard("1", "100");
             Recharge recharge = App.Open<Recharge>();
-            Ui.Set(recharge, "TB_BIANHAO", "1");
-            Ui.Set(recharge, "TB_KAHAO", "100");
-            Ui.Set(recharge, "TB_DANJIA", "3.5");
-            Ui.Set(recharge, "TB_CL", "10");
-            Ui.Do(() => Ui.Click(recharge, "BTN_XINZENG_Click"), DialogResult.OK, DialogResult.Cancel);
+            App.Charge(recharge, "1", "100", "3.5", "10");
             Assert.Equal("000003E8", BitConverter.ToString(App.Block(1), 10, 4).Replace("-", ""));
             DataRow row = StartSql.glSqlManager.DataAdapter("SELECT * FROM ChargeCard").Rows[0];
             Assert.Equal("10 35", row["NearSteam"] + " " + row["NowPrice"]);

@@ -88,6 +88,14 @@ namespace Charge.Tests
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
         }
 
+        /// <summary>
+        /// Sets the date picker that the window put into its tool strip at index.
+        /// </summary>
+        public static void Date(Form form, int index, DateTime date)
+        {
+            ((DateTimePicker)((ToolStripControlHost)Get<ToolStrip>(form, "toolStrip1").Items[index]).Control).Value = date;
+        }
+
         public static void Set(object form, string field, string text)
         {
             Get<Control>(form, field).Text = text;
