@@ -14,20 +14,32 @@ namespace Charge
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            StartSql.StartSqlEx();
-            if (StartSql.glSqlManager == null)
+            if (!Connect())
             {
-                MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            StartSql.InitManager();
-            StartSql.InitCardKey();
 
             Fm_Login login = new Fm_Login();
             if (login.ShowDialog() == DialogResult.OK)
             {
                 Application.Run(new Fm_View());
             }
+        }
+
+        /// <summary>
+        /// 连接数据库，确保管理员账户与卡密存在；失败时提示
+        /// </summary>
+        public static bool Connect()
+        {
+            StartSql.StartSqlEx();
+            if (StartSql.glSqlManager == null)
+            {
+                MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            StartSql.InitManager();
+            StartSql.InitCardKey();
+            return true;
         }
     }
 }

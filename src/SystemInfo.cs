@@ -70,14 +70,10 @@ namespace Charge
                 return;
             }
             bool succ = StartSql.glSqlManager.ImportSqliteDB(ofd.FileName);
-            StartSql.StartSqlEx();
-            if (StartSql.glSqlManager == null)
+            if (!Program.Connect())
             {
-                MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            StartSql.InitManager();
-            StartSql.InitCardKey();
             if (!succ)
             {
                 MessageBox.Show("导入数据库失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
