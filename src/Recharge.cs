@@ -278,6 +278,9 @@ namespace Charge
             AddDTPtoToolstrip(0, 6);
             AddDTPtoToolstrip(1, 8);
 
+            // Mono sizes a ToolStripTextBox to its text and ignores the Designer's Size.
+            toolStripTextBox1.Control.MinimumSize = toolStripTextBox2.Control.MinimumSize = new Size(76, 0);
+
             #region 读取单位名称
             // The receipt header persists in CompanyName.xml. A missing file is created with an
             // empty name so later loads deserialize normally.

@@ -225,6 +225,7 @@ namespace Charge.Tests
             Assert.Equal("600", List(form).Items[0].SubItems[1].Text);
 
             ToolStripTextBox amount = Ui.Get<ToolStripTextBox>(form, "toolStripTextBox2");
+            Assert.Equal("76 76", quantity.Width + " " + amount.Width);
             Assert.Equal(new[] { "金额不能为空！" }, Ui.Do(() => Ui.Click(form, "toolStripButton4_Click")));
             amount.Text = "y";
             Assert.Equal(new[] { "金额要为数字！" }, Ui.Do(() => Ui.Click(form, "toolStripButton4_Click")));
