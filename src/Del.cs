@@ -63,13 +63,13 @@ namespace Charge
         private ColumnHeader columnHeader8;
         private GroupBox groupBox1;
         private Button button2;
-        private ToolStrip TS_LBL_IC;
+        private ToolStrip toolStrip4;
         private ToolStripLabel toolStripLabel7;
         private ToolStripLabel TS_LBL_LIANJIE;
         private ToolStripLabel toolStripLabel11;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripLabel toolStripLabel12;
-        private ToolStripLabel toolStripLabel13;
+        private ToolStripLabel TS_LBL_IC;
         private ToolStripLabel toolStripLabel1;
         private ToolStripLabel toolStripLabel6;
         private ToolStripButton toolStripButton1;
@@ -1117,13 +1117,13 @@ namespace Charge
             this.label6 = new Label();
             this.label5 = new Label();
             this.button2 = new Button();
-            this.TS_LBL_IC = new ToolStrip();
+            this.toolStrip4 = new ToolStrip();
             this.toolStripLabel7 = new ToolStripLabel();
             this.TS_LBL_LIANJIE = new ToolStripLabel();
             this.toolStripLabel11 = new ToolStripLabel();
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.toolStripLabel12 = new ToolStripLabel();
-            this.toolStripLabel13 = new ToolStripLabel();
+            this.TS_LBL_IC = new ToolStripLabel();
             this.button3 = new Button();
             this.TB_DIZHI = new TextBox();
             this.label9 = new Label();
@@ -1133,7 +1133,7 @@ namespace Charge
             this.label7 = new Label();
             this.toolStrip1.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            this.TS_LBL_IC.SuspendLayout();
+            this.toolStrip4.SuspendLayout();
             base.SuspendLayout();
             this.toolStrip1.Items.AddRange(new ToolStripItem[]
             {
@@ -1310,21 +1310,21 @@ namespace Charge
             this.button2.Text = "销户";
             this.button2.UseVisualStyleBackColor = false;
             this.button2.Click += new EventHandler(this.button2_Click);
-            this.TS_LBL_IC.Dock = DockStyle.Bottom;
-            this.TS_LBL_IC.Items.AddRange(new ToolStripItem[]
+            this.toolStrip4.Dock = DockStyle.Bottom;
+            this.toolStrip4.Items.AddRange(new ToolStripItem[]
             {
                 this.toolStripLabel7,
                 this.TS_LBL_LIANJIE,
                 this.toolStripLabel11,
                 this.toolStripSeparator1,
                 this.toolStripLabel12,
-                this.toolStripLabel13
+                this.TS_LBL_IC
             });
-            this.TS_LBL_IC.Location = new Point(0, 581);
-            this.TS_LBL_IC.Name = "TS_LBL_IC";
-            this.TS_LBL_IC.Size = new Size(1018, 25);
-            this.TS_LBL_IC.TabIndex = 30;
-            this.TS_LBL_IC.Text = "toolStrip4";
+            this.toolStrip4.Location = new Point(0, 581);
+            this.toolStrip4.Name = "toolStrip4";
+            this.toolStrip4.Size = new Size(1018, 25);
+            this.toolStrip4.TabIndex = 30;
+            this.toolStrip4.Text = "toolStrip4";
             this.toolStripLabel7.Name = "toolStripLabel7";
             this.toolStripLabel7.Size = new Size(56, 22);
             this.toolStripLabel7.Text = "连接状态";
@@ -1339,8 +1339,8 @@ namespace Charge
             this.toolStripLabel12.Name = "toolStripLabel12";
             this.toolStripLabel12.Size = new Size(32, 22);
             this.toolStripLabel12.Text = "IC卡";
-            this.toolStripLabel13.Name = "toolStripLabel13";
-            this.toolStripLabel13.Size = new Size(0, 22);
+            this.TS_LBL_IC.Name = "TS_LBL_IC";
+            this.TS_LBL_IC.Size = new Size(0, 22);
             this.button3.BackColor = Color.LimeGreen;
             this.button3.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.button3.ForeColor = Color.White;
@@ -1393,7 +1393,7 @@ namespace Charge
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(1018, 606);
-            base.Controls.Add(this.TS_LBL_IC);
+            base.Controls.Add(this.toolStrip4);
             base.Controls.Add(this.groupBox1);
             base.Controls.Add(this.listView1);
             base.Controls.Add(this.toolStrip1);
@@ -1408,8 +1408,8 @@ namespace Charge
             this.toolStrip1.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
-            this.TS_LBL_IC.ResumeLayout(false);
-            this.TS_LBL_IC.PerformLayout();
+            this.toolStrip4.ResumeLayout(false);
+            this.toolStrip4.PerformLayout();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -71,8 +71,10 @@ namespace Charge.Tests
         {
             Del form = App.Open<Del>();
             Assert.Equal(new[] { "该卡未开卡" }, Ui.Do(() => Ui.Click(form, "button3_Click")));
+            Assert.Equal("密码验证错误", Ui.Get<ToolStripLabel>(form, "TS_LBL_IC").Text);
             App.IssueCard("3", "300", "李四", "333", "乙厂");
             Assert.Empty(Ui.Do(() => Ui.Click(form, "button3_Click")));
+            Assert.Equal("读卡成功", Ui.Get<ToolStripLabel>(form, "TS_LBL_IC").Text);
             Assert.Equal("3 300 李四 333 乙厂", string.Join(" ", Ui.Get<TextBox>(form, "TB_BIANHAO").Text, Ui.Get<TextBox>(form, "TB_KAHAO").Text,
                 Ui.Get<TextBox>(form, "TB_LIANXIREN").Text, Ui.Get<TextBox>(form, "TB_DIANHUA").Text, Ui.Get<TextBox>(form, "TB_DANWEI").Text));
         }
