@@ -63,12 +63,7 @@ namespace Charge.Tests
             InitCard form = App.Open<InitCard>();
             string[] fields = { "TB_BIANHAO", "TB_KAHAO", "TB_LIANXIREN", "TB_DIANHUA" };
             string[] messages = { "客户编号不能为空", "卡号不能为空", "联系人不能为空", "电话不能为空" };
-            for (int i = 0; i < fields.Length; i++)
-            {
-                string[] values = { "1", "100", "李四", "123" };
-                for (int j = 0; j < fields.Length; j++) Ui.Set(form, fields[j], j == i ? "" : values[j]);
-                Assert.Equal(new[] { messages[i] }, Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click")));
-            }
+            Ui.EachEmpty(form, "BTN_XINZENG_Click", fields, new[] { "1", "100", "李四", "123" }, messages);
             Ui.Set(form, "TB_DIANHUA", "123");
             Ui.Set(form, "TB_KAHAO", "1431655766");
             Assert.Equal(new[] { "卡号太大" }, Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click")));

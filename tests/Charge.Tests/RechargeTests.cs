@@ -102,12 +102,7 @@ namespace Charge.Tests
             Recharge form = App.Open<Recharge>();
             string[] fields = { "TB_BIANHAO", "TB_KAHAO", "TB_CL", "TB_DANJIA" };
             string[] messages = { "客户编号不能为空", "卡号不能为空", "总价不能为空", "单价不能为空" };
-            for (int i = 0; i < fields.Length; i++)
-            {
-                string[] values = { "3", "300", "10", "2" };
-                for (int j = 0; j < fields.Length; j++) Ui.Set(form, fields[j], j == i ? "" : values[j]);
-                Assert.Equal(new[] { messages[i] }, Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click")));
-            }
+            Ui.EachEmpty(form, "BTN_XINZENG_Click", fields, new[] { "3", "300", "10", "2" }, messages);
             Assert.Equal(new[] { "单价要为数字" }, Ui.Do(() => Ui.Set(form, "TB_DANJIA", "a")));
             Assert.Equal(new[] { "总价要为数字" }, Ui.Do(() => Ui.Set(form, "TB_CL", "x")));
 

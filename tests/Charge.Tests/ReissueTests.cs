@@ -69,12 +69,7 @@ namespace Charge.Tests
             Reissue form = App.Open<Reissue>();
             string[] fields = { "TB_BIANHAO", "TB_KAHAO", "TB_LIANXIREN", "TB_DIANHUA" };
             string[] messages = { "客户编号不能为空", "卡号不能为空", "联系人不能为空", "电话不能为空" };
-            for (int i = 0; i < fields.Length; i++)
-            {
-                string[] values = { "2", "200", "张三", "111" };
-                for (int j = 0; j < fields.Length; j++) Ui.Set(form, fields[j], j == i ? "" : values[j]);
-                Assert.Equal(new[] { messages[i] }, Ui.Do(() => Ui.Click(form, "button2_Click")));
-            }
+            Ui.EachEmpty(form, "button2_Click", fields, new[] { "2", "200", "张三", "111" }, messages);
             Assert.Equal(new[] { "卡号太大" }, Reissue(form, "2", "1431655766"));
             Assert.Equal(new[] { "该编号卡号未开卡，不能补卡" }, Reissue(form, "2", "201"));
             Assert.Equal(new[] { "新卡错误，补卡失败" }, Reissue(form, "2", "200"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Charge.Tests
 {
@@ -99,6 +100,19 @@ namespace Charge.Tests
         public static void Set(object form, string field, string text)
         {
             Get<Control>(form, field).Text = text;
+        }
+
+        /// <summary>
+        /// Empties each field in turn, the others holding their values, and checks the handler's
+        /// message for it.
+        /// </summary>
+        public static void EachEmpty(object form, string handler, string[] fields, string[] values, string[] messages)
+        {
+            for (int i = 0; i < fields.Length; i++)
+            {
+                for (int j = 0; j < fields.Length; j++) Set(form, fields[j], j == i ? "" : values[j]);
+                Assert.Equal(new[] { messages[i] }, Do(() => Click(form, handler)));
+            }
         }
     }
 }
