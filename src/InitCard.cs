@@ -304,9 +304,10 @@ namespace Charge
 
             OpenCardRecord tmpRecord = new OpenCardRecord();
 
-            // TB_BIANHAO has MaxLength 4, so the value fits in a UInt16.
+            // TB_BIANHAO has MaxLength 4, so the value fits in a UInt16. A card number past the
+            // UInt32 range is kept at UInt32.MaxValue, which the limit below refuses.
             icmisc.UserID = Convert.ToUInt16(TB_BIANHAO.Text);
-            icmisc.UserCard = Convert.ToUInt32(TB_KAHAO.Text);
+            icmisc.UserCard = (UInt32)Math.Min(Convert.ToUInt64(TB_KAHAO.Text), UInt32.MaxValue);
 
             // 1431655765 is the largest card number accepted. That exact value is reserved for the
             // "万能0卡", which only permission 0 may create.
@@ -572,7 +573,7 @@ namespace Charge
             OpenCardRecord tmpRecord = new OpenCardRecord();
 
             icmisc.UserID = Convert.ToUInt16(TB_BIANHAO.Text);
-            icmisc.UserCard = Convert.ToUInt32(TB_KAHAO.Text);
+            icmisc.UserCard = (UInt32)Math.Min(Convert.ToUInt64(TB_KAHAO.Text), UInt32.MaxValue);
 
             int i;
             for (i = 0; i < lOpenCard.Count; i++)
@@ -591,6 +592,7 @@ namespace Charge
             
             tmpRecord.UserCard = icmisc.UserCard;
             tmpRecord.UserID = icmisc.UserID;
+            tmpRecord.ManagerID = lOpenCard[i].ManagerID;
             DateTime dt1 = DateTime.Now;
             tmpRecord.strTime = dt1.ToString("yyyy-MM-dd HH:mm:ss");
             // Each edit adds 1 to State. For example, an ordinary card starts at 0 and reads 2

@@ -559,6 +559,12 @@ namespace Charge
                 return;
 
             }
+            // Total-price mode divides by the unit price.
+            if (StartSql._param.strShow == "zongjia" && Convert.ToDecimal(TB_DANJIA.Text) == 0)
+            {
+                MessageBox.Show("单价不能为0", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             // The read must come first because it sets blCanCharge from the card's remaining
             // credit.
@@ -574,10 +580,12 @@ namespace Charge
                 return;
             }
 
-            // The record uses the typed customer and card numbers, not the values just read, so
-            // both are checked together against InitCard before anything is written.
+            // The record uses the typed customer and card numbers. Both are checked together
+            // against InitCard, then against the values just read, before anything is written.
+            UInt16 cardUserID = icmisc.UserID;
+            UInt32 cardUserCard = icmisc.UserCard;
             icmisc.UserID = Convert.ToUInt16(TB_BIANHAO.Text);
-            icmisc.UserCard = Convert.ToUInt32(TB_KAHAO.Text);
+            icmisc.UserCard = (UInt32)Math.Min(Convert.ToUInt64(TB_KAHAO.Text), UInt32.MaxValue);
 
             // Card numbers above this limit are refused before any write.
             if (icmisc.UserCard > 1431655765)
@@ -604,6 +612,11 @@ namespace Charge
             else
             {
                 MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (icmisc.UserID != cardUserID || icmisc.UserCard != cardUserCard)
+            {
+                MessageBox.Show("客户编号或卡号与IC卡不符", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -739,8 +752,8 @@ namespace Charge
             // placed in those two bytes. The clear path uses the same order.
             Array.Copy(CDTVar.Value2Byte_N(ICDes.DoCRC16(buf)), 0, buf, 14, 2);
 
-            // The card is written before the database. If the insert below fails, the card already
-            // holds the credit and no row records it.
+            // The card is written before the database. If the insert below fails, the card is
+            // written back as it was read, so it holds no credit without a row.
             if (!WriteIC(buf))
             {
                 MessageBox.Show("充值失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -749,6 +762,7 @@ namespace Charge
 
             if (!StartSql.WriteChargeCard(ccr))
             {
+                WriteIC(readbuf);
                 MessageBox.Show("写数据库失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -1075,10 +1089,9 @@ namespace Charge
             e.Graphics.DrawRectangle(Pens.Black, 535, height + 25 + 96, 15, 15);
             e.Graphics.DrawRectangle(Pens.Black, 645, height + 25 + 96, 15, 15);
 
-            // The receipt number uses unpadded date parts, so different times can produce the same
-            // text. Example: 1 Nov 1:02:03 and 11 Jan 10:20:3 both read with the same digits for
-            // the same year.
-            tempbuf1 = string.Format("{0}{1}{2}{3}{4}{5}", dt.Year - 2000, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
+            // The receipt number pads each date part to two digits, so different times give
+            // different numbers. Example: 2026-11-01 01:02:03 reads 261101010203.
+            tempbuf1 = string.Format("{0}{1:00}{2:00}{3:00}{4:00}{5:00}", dt.Year - 2000, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
             e.Graphics.DrawString(tempbuf1, new Font(new FontFamily("黑体"), 12), Brushes.Red, 140, 70);
 
             e.Graphics.DrawString(this.TB_DANWEI.Text, new Font(new FontFamily("黑体"), 12), Brushes.Red, 150, height + 10);

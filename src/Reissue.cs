@@ -381,9 +381,10 @@ namespace Charge
 
             ReissueRecord rr = new ReissueRecord();
             OpenCardRecord ocr = new OpenCardRecord();
-            // TB_BIANHAO allows at most 4 characters, so its value always fits a ushort.
+            // TB_BIANHAO allows at most 4 characters, so its value always fits a ushort. A card
+            // number past the UInt32 range is kept at UInt32.MaxValue, which the limit refuses.
             icmisc.UserID = Convert.ToUInt16(TB_BIANHAO.Text);
-            icmisc.UserCard = Convert.ToUInt32(TB_KAHAO.Text);
+            icmisc.UserCard = (UInt32)Math.Min(Convert.ToUInt64(TB_KAHAO.Text), UInt32.MaxValue);
             // Card numbers above this limit are rejected. A number equal to the limit still passes
             // and is recorded with State 3 below.
             if(icmisc.UserCard > 1431655765u)
@@ -424,6 +425,11 @@ namespace Charge
                     }
                 }
 
+            }
+            else
+            {
+                MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             // The blank card must be prepared before it is written. Encryption sets the card's

@@ -101,6 +101,7 @@ namespace Charge.Tests
         {
             App.IssueCard("5", "500");
             InitCard form = App.Open<InitCard>();
+            Ui.Do(() => Ui.Click(form, "toolStripButton1_Click"));
             Ui.Set(form, "TB_BIANHAO", "5");
             Ui.Set(form, "TB_KAHAO", "500");
             Ui.Set(form, "TB_LIANXIREN", "赵六");
@@ -109,6 +110,7 @@ namespace Charge.Tests
             Assert.Equal(new[] { "修改信息成功" }, Ui.Do(() => Ui.Click(form, "BTN_XIUGAI_Click")));
             DataRow row = InitRows()[0];
             Assert.Equal("赵六 666 2", string.Join(" ", row["Name"], row["Phone"], row["State"]));
+            Assert.Equal("赵六 1", List(form).Items[0].SubItems[2].Text + " " + List(form).Items[0].SubItems[6].Text);
 
             Ui.Set(form, "TB_KAHAO", "501");
             Assert.Equal(new[] { "未查询到该卡信息" }, Ui.Do(() => Ui.Click(form, "BTN_XIUGAI_Click")));

@@ -107,6 +107,7 @@ namespace Charge.Tests
             Assert.Equal(new[] { "总价要为数字" }, Ui.Do(() => Ui.Set(form, "TB_CL", "x")));
 
             Assert.Equal(new[] { "该客户编号与卡号无开卡记录" }, App.Charge(form, "3", "301", "2", "10"));
+            Assert.Equal(new[] { "单价不能为0" }, App.Charge(form, "3", "300", "0", "10"));
             Assert.Equal(new[] { "充值成功", "Print" }, App.Charge(form, "3", "300", "2", "10"));
             Assert.Equal(new[] { "卡内还有余额, 不能进行充值" }, App.Charge(form, "3", "300", "2", "10"));
             Assert.Single(ChargeRows());

@@ -71,9 +71,17 @@ namespace Charge.Tests
             string[] messages = { "客户编号不能为空", "卡号不能为空", "联系人不能为空", "电话不能为空" };
             Ui.EachEmpty(form, "button2_Click", fields, new[] { "2", "200", "张三", "111" }, messages);
             Assert.Equal(new[] { "卡号太大" }, Reissue(form, "2", "1431655766"));
+            Assert.Equal(new[] { "卡号太大" }, Reissue(form, "2", "9999999999"));
             Assert.Equal(new[] { "该编号卡号未开卡，不能补卡" }, Reissue(form, "2", "201"));
             Assert.Equal(new[] { "新卡错误，补卡失败" }, Reissue(form, "2", "200"));
             Assert.Empty(ReissueRows());
+
+            App.NewCard();
+            SqlManager db = StartSql.glSqlManager;
+            StartSql.glSqlManager = null;
+            try { Assert.Equal(new[] { "数据库连接失败" }, Reissue(form, "2", "200")); }
+            finally { StartSql.glSqlManager = db; }
+            Assert.False(File.Exists(Environment.GetEnvironmentVariable("URF33_CARD")));
         }
 
         [Fact]
