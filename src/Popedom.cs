@@ -127,6 +127,7 @@ namespace Charge
             }
             catch (Exception e)
             {
+                MessageBox.Show(e.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -196,18 +197,14 @@ namespace Charge
                             //GPRS模块上线
                             #region GPRS模块上线
                             nUserCount = get_online_user_amount();
-                            // A registration is only passed on when the online count has changed,
-                            // so a registration that leaves the count the same does not set any
-                            // device online.
-                            if (nUserCount != _user_amount)
-                            {
-                                _user_amount = nUserCount;//有用户上线，数据表中数据正确性决定设备是否成功向数据表更新。
-                                recv_system_message = new GPRSNotify();
-                                recv_system_message.port = m_nPort;
-                                recv_system_message.userid = recdPtr.m_userid;
-                                recv_system_message.type = GPRS_NOTIFY_REG_USER;
-                                ProcessGprsMsg(recv_system_message);
-                            }
+                            // Every registration is passed on, even one that leaves the online
+                            // count the same, as when another station dropped out meanwhile.
+                            _user_amount = nUserCount;//有用户上线，数据表中数据正确性决定设备是否成功向数据表更新。
+                            recv_system_message = new GPRSNotify();
+                            recv_system_message.port = m_nPort;
+                            recv_system_message.userid = recdPtr.m_userid;
+                            recv_system_message.type = GPRS_NOTIFY_REG_USER;
+                            ProcessGprsMsg(recv_system_message);
                             #endregion
                             break;
 
