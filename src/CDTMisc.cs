@@ -101,15 +101,19 @@ namespace Charge
 
             //分配结构体大小的内存空间
             IntPtr structPtr = Marshal.AllocHGlobal(size);
+            try
+            {
+                //将结构体拷到分配好的内存空间
+                Marshal.StructureToPtr(structObj, structPtr, false);
 
-            //将结构体拷到分配好的内存空间
-            Marshal.StructureToPtr(structObj, structPtr, false);
-
-            //从内存空间拷到byte数组
-            Marshal.Copy(structPtr, bytes, 0, size);
-
-            //释放内存空间
-            Marshal.FreeHGlobal(structPtr);
+                //从内存空间拷到byte数组
+                Marshal.Copy(structPtr, bytes, 0, size);
+            }
+            finally
+            {
+                //释放内存空间
+                Marshal.FreeHGlobal(structPtr);
+            }
             //返回byte数组
             return bytes;
         }

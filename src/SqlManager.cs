@@ -135,7 +135,10 @@ namespace Charge
                     if (CheckSqliteDB())
                         bConnected = true;
                     else
+                    {
                         bConnected = false;
+                        sqliteCn.Close();
+                    }
                     return; 
                 }
                 bConnected = false;

@@ -725,6 +725,10 @@ namespace Charge
 
                     succ = true;
                 }
+                else
+                {
+                    return succ;
+                }
 
                 cardkey.Enable = 0;
                 DateTime dt1 = Convert.ToDateTime(cardkey.Time);
