@@ -340,6 +340,11 @@ namespace Charge
                     }
                 }
             }
+            else
+            {
+                MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             
             // The keys must change before WriteIC, because WriteIC authenticates with
             // StartSql.KEYA.

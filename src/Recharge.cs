@@ -1407,7 +1407,8 @@ namespace Charge
 
                     Array.Copy(CDTVar.Value2Byte_N(ICDes.DoCRC16(buf)), 0, buf, 14, 2);
 
-                    // As in charging, the card is written before the database row.
+                    // As in charging, the card is written before the database row, and written
+                    // back as it was read if the row cannot be written.
                     if (!WriteIC(buf))
                     {
                         if (StartSql._param.strSelect == "chongzhi")
@@ -1473,6 +1474,7 @@ namespace Charge
                     }
                     else
                     {
+                        WriteIC(readbuf);
                         MessageBox.Show("数据库连接失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
@@ -1488,6 +1490,7 @@ namespace Charge
 
                     if (!StartSql.WriteChargeCard(ccr1))
                     {
+                        WriteIC(readbuf);
                         MessageBox.Show("写数据库失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
