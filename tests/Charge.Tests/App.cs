@@ -112,6 +112,17 @@ namespace Charge.Tests
         }
 
         /// <summary>
+        /// Runs a step with no database manager, as when the connection failed, and puts it back.
+        /// </summary>
+        public static List<string> WithoutDatabase(Func<List<string>> step)
+        {
+            SqlManager db = StartSql.glSqlManager;
+            StartSql.glSqlManager = null;
+            try { return step(); }
+            finally { StartSql.glSqlManager = db; }
+        }
+
+        /// <summary>
         /// Presents another card: a new card file, blank until written.
         /// </summary>
         public static void NewCard()

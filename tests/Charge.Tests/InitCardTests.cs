@@ -73,10 +73,7 @@ namespace Charge.Tests
             App.NewCard();
             Assert.Equal(new[] { "该客户编号和卡号已存在" }, Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click")));
             Assert.False(File.Exists(Environment.GetEnvironmentVariable("URF33_CARD")));
-            SqlManager db = StartSql.glSqlManager;
-            StartSql.glSqlManager = null;
-            try { Assert.Equal(new[] { "数据库连接失败" }, Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click"))); }
-            finally { StartSql.glSqlManager = db; }
+            Assert.Equal(new[] { "数据库连接失败" }, App.WithoutDatabase(() => Ui.Do(() => Ui.Click(form, "BTN_XINZENG_Click"))));
             Assert.False(File.Exists(Environment.GetEnvironmentVariable("URF33_CARD")));
 
             App.NewCard();

@@ -77,10 +77,7 @@ namespace Charge.Tests
             Assert.Empty(ReissueRows());
 
             App.NewCard();
-            SqlManager db = StartSql.glSqlManager;
-            StartSql.glSqlManager = null;
-            try { Assert.Equal(new[] { "数据库连接失败" }, Reissue(form, "2", "200")); }
-            finally { StartSql.glSqlManager = db; }
+            Assert.Equal(new[] { "数据库连接失败" }, App.WithoutDatabase(() => Reissue(form, "2", "200")));
             Assert.False(File.Exists(Environment.GetEnvironmentVariable("URF33_CARD")));
         }
 
