@@ -39,8 +39,8 @@ namespace Charge
         /// authenticate with KEYB_NEW, because the card's keys have already changed to these by
         /// then.
         /// </summary>
-        public byte[] KEYA_NEW = new byte[] { (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF };
-        public byte[] KEYB_NEW = new byte[] { (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF };
+        public byte[] KEYA_NEW = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF };
+        public byte[] KEYB_NEW = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF };
         /// <summary>
         /// Filled by ReadIC and read by the closure and read-card handlers. ReadIC must succeed
         /// before those handlers use UserCard and UserID.
@@ -213,18 +213,18 @@ namespace Charge
             // Bytes 0 to 3 are reversed before BitConverter, which reads little-endian, so the
             // card number is stored big-endian. For example, block bytes 00 00 01 02 give UserCard
             // 258.
-            byte[] array = new byte[4];
-            array[0] = this.readbuf[3];
-            array[1] = this.readbuf[2];
-            array[2] = this.readbuf[1];
-            array[3] = this.readbuf[0];
-            Del.icmisc.UserCard = BitConverter.ToUInt32(array, 0);
+            byte[] manBuf = new byte[4];
+            manBuf[0] = this.readbuf[3];
+            manBuf[1] = this.readbuf[2];
+            manBuf[2] = this.readbuf[1];
+            manBuf[3] = this.readbuf[0];
+            Del.icmisc.UserCard = BitConverter.ToUInt32(manBuf, 0);
             // UserID is bytes 4 and 5, also big-endian. The bytes 01 2C give 300. ToUInt16 reads
-            // only array[0] and array[1], so the card-number bytes left in array[2] and array[3]
+            // only manBuf[0] and manBuf[1], so the card-number bytes left in manBuf[2] and manBuf[3]
             // do not matter.
-            array[0] = this.readbuf[5];
-            array[1] = this.readbuf[4];
-            Del.icmisc.UserID = BitConverter.ToUInt16(array, 0);
+            manBuf[0] = this.readbuf[5];
+            manBuf[1] = this.readbuf[4];
+            Del.icmisc.UserID = BitConverter.ToUInt16(manBuf, 0);
             return true;
         }
         /// <summary>
@@ -292,15 +292,6 @@ namespace Charge
         /// </summary>
         public bool Encryption()
         {
-            byte[] array = new byte[]
-            {
-                255,
-                255,
-                255,
-                255,
-                255,
-                255
-            };
             this.DevStat = URF33.rf_halt(this.icdev);
             if (this.DevStat != 0)
             {
@@ -333,13 +324,13 @@ namespace Charge
                 this.TS_LBL_IC.Text = "寻卡失败";
                 return false;
             }
-            this.DevStat = URF33.rf_load_key(this.icdev, 0, 0, array);
+            this.DevStat = URF33.rf_load_key(this.icdev, 0, 0, this.KEYA_NEW);
             if (this.DevStat != 0)
             {
                 this.TS_LBL_IC.Text = "KEY_A失败";
                 return false;
             }
-            this.DevStat = URF33.rf_load_key(this.icdev, 4, 0, array);
+            this.DevStat = URF33.rf_load_key(this.icdev, 4, 0, this.KEYA_NEW);
             if (this.DevStat != 0)
             {
                 this.TS_LBL_IC.Text = "KEY_B失败";
@@ -374,14 +365,11 @@ namespace Charge
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            bool flag = MessageBox.Show("确认销户", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK;
-            bool flag2 = !flag;
-            if (flag2)
+            if (MessageBox.Show("确认销户", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
             {
                 // Any ReadIC failure is reported as "card not opened", including a missing card or
                 // a reader error. The status label shows the real step.
-                bool flag3 = !this.ReadIC();
-                if (flag3)
+                if (!this.ReadIC())
                 {
                     MessageBox.Show("该卡未开卡", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -389,22 +377,20 @@ namespace Charge
                 {
                     // This succeeds only if the card authenticates with StartSql.KEYA, which is
                     // why failure is reported as a card not opened by this software.
-                    bool flag4 = !this.Encryption_ReCard();
-                    if (flag4)
+                    if (!this.Encryption_ReCard())
                     {
                         MessageBox.Show("非计费软件开的卡，不能恢复", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     else
                     {
-                        byte[] array = new byte[16];
+                        byte[] buf = new byte[16];
                         for (int i = 0; i < 16; i++)
                         {
-                            array[i] = 0;
+                            buf[i] = 0;
                         }
                         // This must run after Encryption_ReCard, because it authenticates with
                         // KEYB_NEW, the key just written.
-                        bool flag5 = !this.WriteIC_ReCard(array);
-                        if (flag5)
+                        if (!this.WriteIC_ReCard(buf))
                         {
                             MessageBox.Show("IC卡恢复失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
@@ -415,19 +401,17 @@ namespace Charge
                             delRecord.UserID = Del.icmisc.UserID;
                             delRecord.ManagerID = StartSql.MANID;
                             // Both values are numbers, so they are formatted without quotes.
-                            string str = string.Format(" UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
+                            string s = string.Format(" UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
                             // The oldest opening record is used, because rows are sorted by Time
                             // ascending and row 0 is taken.
-                            string str2 = "SELECT * FROM InitCard where" + str + " order by Time asc";
+                            string sql = "SELECT * FROM InitCard where" + s + " order by Time asc";
                             OpenCardRecord openCardRecord = default(OpenCardRecord);
                             // If the connection is down, the customer fields and OpenTime stay
                             // unset, and the code goes on to write the closure anyway.
-                            bool flag6 = StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat();
-                            if (flag6)
+                            if (StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat())
                             {
-                                DataTable dataTable = StartSql.glSqlManager.DataAdapter(str2);
-                                bool flag7 = dataTable.Rows.Count == 0;
-                                if (flag7)
+                                DataTable dataTable = StartSql.glSqlManager.DataAdapter(sql);
+                                if (dataTable.Rows.Count == 0)
                                 {
                                     MessageBox.Show("无开卡记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     // Returning here leaves the card already restored and zeroed,
@@ -453,14 +437,12 @@ namespace Charge
                             // The newest charge row is used, because rows are sorted descending.
                             // Its AccuSteam and TotalPrice are taken as the account's running
                             // totals.
-                            str2 = "SELECT * FROM ChargeCard where " + str + " order by Time desc";
+                            sql = "SELECT * FROM ChargeCard where " + s + " order by Time desc";
                             ChargeCardRecord chargeCardRecord = default(ChargeCardRecord);
-                            bool flag8 = StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat();
-                            if (flag8)
+                            if (StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat())
                             {
-                                DataTable dataTable2 = StartSql.glSqlManager.DataAdapter(str2);
-                                bool flag9 = dataTable2.Rows.Count == 0;
-                                if (flag9)
+                                DataTable dataTable2 = StartSql.glSqlManager.DataAdapter(sql);
+                                if (dataTable2.Rows.Count == 0)
                                 {
                                     // A customer who never charged closes with both totals set to
                                     // zero.
@@ -474,14 +456,10 @@ namespace Charge
                                     chargeCardRecord.ManagerID = Convert.ToInt32(dataRow2["ManagerID"]);
                                     chargeCardRecord.UserID = Convert.ToUInt16(dataRow2["UserID"]);
                                     chargeCardRecord.strTime = dataRow2["Time"].ToString();
-                                    string s = dataRow2["NearSteam"].ToString();
-                                    chargeCardRecord.NearSteam = Convert.ToDecimal(s);
-                                    s = dataRow2["AccuSteam"].ToString();
-                                    chargeCardRecord.AccuSteam = Convert.ToDecimal(s);
-                                    s = dataRow2["Price"].ToString();
-                                    chargeCardRecord.Price = Convert.ToDecimal(s);
-                                    s = dataRow2["TotalPrice"].ToString();
-                                    chargeCardRecord.TotalPrice = Convert.ToDecimal(s);
+                                    chargeCardRecord.NearSteam = Convert.ToDecimal(dataRow2["NearSteam"].ToString());
+                                    chargeCardRecord.AccuSteam = Convert.ToDecimal(dataRow2["AccuSteam"].ToString());
+                                    chargeCardRecord.Price = Convert.ToDecimal(dataRow2["Price"].ToString());
+                                    chargeCardRecord.TotalPrice = Convert.ToDecimal(dataRow2["TotalPrice"].ToString());
                                     chargeCardRecord.ChargeInfo = dataRow2["ChargeInfo"].ToString();
                                     delRecord.AccuSteam = chargeCardRecord.AccuSteam;
                                     delRecord.TotalPrice = chargeCardRecord.TotalPrice;
@@ -495,8 +473,7 @@ namespace Charge
                             // the InitCard Time column came back in.
                             now = Convert.ToDateTime(delRecord.OpenTime);
                             delRecord.OpenTime = now.ToString("yyyy-MM-dd HH:mm:ss");
-                            bool flag10 = !StartSql.WriteDelCard(delRecord);
-                            if (flag10)
+                            if (!StartSql.WriteDelCard(delRecord))
                             {
                                 MessageBox.Show("写数据库失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
@@ -519,10 +496,9 @@ namespace Charge
                                 // The opening record is deleted only after WriteDelCard succeeds.
                                 // A closure is therefore never lost by deleting first. A failed
                                 // delete leaves both records in place.
-                                string str3 = string.Format("UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
-                                string cmdText = "delete  FROM InitCard where " + str3;
-                                bool flag11 = !StartSql.glSqlManager.ExecuteUpdate(cmdText);
-                                if (flag11)
+                                string whe = string.Format("UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
+                                string cmdText = "delete  FROM InitCard where " + whe;
+                                if (!StartSql.glSqlManager.ExecuteUpdate(cmdText))
                                 {
                                     MessageBox.Show("删除开卡记录失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
@@ -675,20 +651,18 @@ namespace Charge
             // 5, which gives 3 pages. For 80 rows it gives exactly 2. An empty list still gets one
             // page.
             Del.l_PrintCount = this.listView1.Items.Count;
-            bool flag = Del.l_PrintCount > 40;
-            if (flag)
+            if (Del.l_PrintCount > 40)
             {
-                int num = Del.l_PrintCount % 40;
-                bool flag2 = num > 0;
-                if (flag2)
+                int extra = Del.l_PrintCount % 40;
+                if (extra > 0)
                 {
-                    num = 1;
+                    extra = 1;
                 }
                 else
                 {
-                    num = 0;
+                    extra = 0;
                 }
-                Del.l_PageNum = Del.l_PrintCount / 40 + num;
+                Del.l_PageNum = Del.l_PrintCount / 40 + extra;
             }
             else
             {
@@ -707,8 +681,7 @@ namespace Charge
             PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
             printPreviewDialog.Document = printDocument;
             printPreviewDialog.Show();
-            bool flag3 = printDialog.ShowDialog() == DialogResult.OK;
-            if (flag3)
+            if (printDialog.ShowDialog() == DialogResult.OK)
             {
                 // The preview has already run the pages and left the counter and its preview
                 // controller on the document, so printing starts again from page 1 on the printer.
@@ -724,14 +697,14 @@ namespace Charge
         private void MyPrintDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             e.Graphics.DrawString("销户记录查询", new Font(new FontFamily("黑体"), 20f), Brushes.Black, 310f, 50f);
-            string format = string.Format("软件版本：V{0}", FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).ProductVersion);
-            e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 690f, 120f);
-            format = string.Format("当前管理员：{0}", StartSql.USER);
-            e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 15f, 120f);
-            format = string.Format("打印时间：{0}", DateTime.Now.ToString());
-            e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 545f, 1055f);
-            format = string.Format("{0}/{1}", Del.l_Page, Del.l_PageNum);
-            e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 375f, 1055f);
+            string Str1 = string.Format("软件版本：V{0}", FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).ProductVersion);
+            e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 690f, 120f);
+            Str1 = string.Format("当前管理员：{0}", StartSql.USER);
+            e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 15f, 120f);
+            Str1 = string.Format("打印时间：{0}", DateTime.Now.ToString());
+            e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 545f, 1055f);
+            Str1 = string.Format("{0}/{1}", Del.l_Page, Del.l_PageNum);
+            e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 10f), Brushes.Blue, 375f, 1055f);
             e.Graphics.DrawLine(Pens.Black, 10, 140, 810, 140);
             e.Graphics.DrawLine(Pens.Black, 10, 1050, 810, 1050);
             e.Graphics.DrawString("客户编号", new Font(new FontFamily("黑体"), 10f), Brushes.Black, 15f, 150f);
@@ -743,46 +716,45 @@ namespace Charge
             e.Graphics.DrawString("总金额", new Font(new FontFamily("黑体"), 10f), Brushes.Black, 630f, 150f);
             e.Graphics.DrawString("管理员ID", new Font(new FontFamily("黑体"), 10f), Brushes.Black, 740f, 150f);
             e.Graphics.DrawLine(Pens.Black, 10, 170, 810, 170);
-            int num;
-            int num2;
+            int Offset;
+            int Skip;
             // Every page except the last prints 40 rows and advances l_Page. The last page prints
             // the remainder. With 85 rows, page 3 starts at row 80 and prints 5 rows.
-            bool flag = Del.l_Page < Del.l_PageNum;
-            if (flag)
+            if (Del.l_Page < Del.l_PageNum)
             {
-                num = 40;
-                num2 = (Del.l_Page - 1) * 40;
+                Offset = 40;
+                Skip = (Del.l_Page - 1) * 40;
                 Del.l_Page++;
                 e.HasMorePages = true;
             }
             else
             {
-                num2 = (Del.l_Page - 1) * 40;
-                num = Del.l_PrintCount - 40 * (Del.l_Page - 1);
+                Skip = (Del.l_Page - 1) * 40;
+                Offset = Del.l_PrintCount - 40 * (Del.l_Page - 1);
                 e.HasMorePages = false;
             }
-            int num3 = 180;
-            for (int i = 0; i < num; i++)
+            int NX = 180;
+            for (int i = 0; i < Offset; i++)
             {
                 // The sub-item indexes 0 to 7 follow the list's column order, which is the same
                 // order the rows are built in.
-                format = this.listView1.Items[i + num2].SubItems[0].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 15f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[1].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 110f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[2].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 175f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[3].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 260f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[4].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 400f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[5].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 550f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[6].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 630f, (float)num3);
-                format = this.listView1.Items[i + num2].SubItems[7].Text;
-                e.Graphics.DrawString(format, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 740f, (float)num3);
-                num3 += 20;
+                Str1 = this.listView1.Items[i + Skip].SubItems[0].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 15f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[1].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 110f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[2].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 175f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[3].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 260f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[4].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 400f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[5].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 550f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[6].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 630f, NX);
+                Str1 = this.listView1.Items[i + Skip].SubItems[7].Text;
+                e.Graphics.DrawString(Str1, new Font(new FontFamily("黑体"), 8f), Brushes.Black, 740f, NX);
+                NX += 20;
             }
         }
         /// <summary>
@@ -791,15 +763,14 @@ namespace Charge
         /// </summary>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            DateTime dateTime = DateTime.Parse("01/01/1970");
-            TimeSpan timeSpan = DateTime.Parse(this.toolStrip1.Items[4].Text) - dateTime;
-            int seconds = (int)timeSpan.TotalSeconds;
+            DateTime DT1970 = DateTime.Parse("01/01/1970");
+            TimeSpan t = DateTime.Parse(this.toolStrip1.Items[4].Text) - DT1970;
+            int timeS = (int)t.TotalSeconds;
             // Adding 23:59:59 makes the end day inclusive. The same start and end day gives a
             // range 86399 seconds long, which passes the check.
-            TimeSpan timeSpan2 = DateTime.Parse(this.toolStrip1.Items[6].Text + " 23:59:59") - dateTime;
-            int seconds2 = (int)timeSpan2.TotalSeconds;
-            bool flag = seconds2 < seconds;
-            if (flag)
+            TimeSpan t2 = DateTime.Parse(this.toolStrip1.Items[6].Text + " 23:59:59") - DT1970;
+            int timeE = (int)t2.TotalSeconds;
+            if (timeE < timeS)
             {
                 MessageBox.Show("开始时间不能大于结束时间", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -807,22 +778,20 @@ namespace Charge
             {
                 this.listView1.BeginUpdate();
                 this.listView1.Items.Clear();
-                string value = this.toolStrip1.Items[4].Text + " 00:00:00";
-                DateTime dateTime2 = Convert.ToDateTime(value);
-                value = dateTime2.ToString("yyyy-MM-dd HH:mm:ss");
-                string value2 = this.toolStrip1.Items[6].Text + " 23:59:59";
-                DateTime dateTime3 = Convert.ToDateTime(value2);
-                value2 = dateTime3.ToString("yyyy-MM-dd HH:mm:ss");
+                string sTime = this.toolStrip1.Items[4].Text + " 00:00:00";
+                DateTime d1 = Convert.ToDateTime(sTime);
+                sTime = d1.ToString("yyyy-MM-dd HH:mm:ss");
+                string eTime = this.toolStrip1.Items[6].Text + " 23:59:59";
+                DateTime d2 = Convert.ToDateTime(eTime);
+                eTime = d2.ToString("yyyy-MM-dd HH:mm:ss");
                 // DelTime is compared as text. This works because both bounds and the stored
                 // values share the yyyy-MM-dd HH:mm:ss format written at closure.
-                string cmdText = "SELECT * FROM Del where DelTime >= '" + value + "' and DelTime <= '" + value2 + "' order by DelTime desc";
+                string cmdText = "SELECT * FROM Del where DelTime >= '" + sTime + "' and DelTime <= '" + eTime + "' order by DelTime desc";
                 DelRecord delRecord = default(DelRecord);
-                bool flag2 = StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat();
-                if (flag2)
+                if (StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat())
                 {
                     DataTable dataTable = StartSql.glSqlManager.DataAdapter(cmdText);
-                    bool flag3 = dataTable.Rows.Count == 0;
-                    if (flag3)
+                    if (dataTable.Rows.Count == 0)
                     {
                         // An empty range leaves the list cleared.
                         MessageBox.Show("该时间段无销户记录!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -837,10 +806,8 @@ namespace Charge
                             delRecord.Company = dataRow["Company"].ToString();
                             delRecord.OpenTime = dataRow["OpenTime"].ToString();
                             delRecord.DelTime = dataRow["DelTime"].ToString();
-                            string s = dataRow["AccuSteam"].ToString();
-                            delRecord.AccuSteam = Convert.ToDecimal(s);
-                            s = dataRow["TotalPrice"].ToString();
-                            delRecord.TotalPrice = Convert.ToDecimal(s);
+                            delRecord.AccuSteam = Convert.ToDecimal(dataRow["AccuSteam"].ToString());
+                            delRecord.TotalPrice = Convert.ToDecimal(dataRow["TotalPrice"].ToString());
                             ListViewItem listViewItem = new ListViewItem();
                             listViewItem.Text = delRecord.UserID.ToString();
                             listViewItem.SubItems.Add(delRecord.UserCard.ToString());
@@ -872,22 +839,20 @@ namespace Charge
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            bool flag = false;
-            string text = "";
-            bool flag2 = this.TB_BIANHAO.Text != "";
-            if (flag2)
+            bool First = false;
+            string whe = "";
+            if (this.TB_BIANHAO.Text != "")
             {
                 // UserID and UserCard are compared as quoted text here, unlike the unquoted
                 // numbers used in the card queries.
                 string str = string.Format(" UserID = '{0}' ", SqlText(this.TB_BIANHAO.Text));
-                text += str;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag3 = this.TB_KAHAO.Text != "";
-            if (flag3)
+            if (this.TB_KAHAO.Text != "")
             {
                 string str;
-                if (flag)
+                if (First)
                 {
                     str = string.Format(" and UserCard = '{0}' ", SqlText(this.TB_KAHAO.Text));
                 }
@@ -895,15 +860,13 @@ namespace Charge
                 {
                     str = string.Format(" UserCard = '{0}' ", SqlText(this.TB_KAHAO.Text));
                 }
-                string str2 = str;
-                text += str2;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag4 = this.TB_DANWEI.Text != "";
-            if (flag4)
+            if (this.TB_DANWEI.Text != "")
             {
                 string str;
-                if (flag)
+                if (First)
                 {
                     str = string.Format(" and Company = '{0}' ", SqlText(this.TB_DANWEI.Text));
                 }
@@ -911,15 +874,13 @@ namespace Charge
                 {
                     str = string.Format(" Company = '{0}' ", SqlText(this.TB_DANWEI.Text));
                 }
-                string str3 = str;
-                text += str3;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag5 = this.TB_DIANHUA.Text != "";
-            if (flag5)
+            if (this.TB_DIANHUA.Text != "")
             {
                 string str;
-                if (flag)
+                if (First)
                 {
                     str = string.Format(" and Phone = '{0}' ", SqlText(this.TB_DIANHUA.Text));
                 }
@@ -927,15 +888,13 @@ namespace Charge
                 {
                     str = string.Format(" Phone = '{0}' ", SqlText(this.TB_DIANHUA.Text));
                 }
-                string str4 = str;
-                text += str4;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag6 = this.TB_LIANXIREN.Text != "";
-            if (flag6)
+            if (this.TB_LIANXIREN.Text != "")
             {
                 string str;
-                if (flag)
+                if (First)
                 {
                     str = string.Format(" and Name = '{0}' ", SqlText(this.TB_LIANXIREN.Text));
                 }
@@ -943,15 +902,13 @@ namespace Charge
                 {
                     str = string.Format(" Name = '{0}' ", SqlText(this.TB_LIANXIREN.Text));
                 }
-                string str5 = str;
-                text += str5;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag7 = this.TB_DIZHI.Text != "";
-            if (flag7)
+            if (this.TB_DIZHI.Text != "")
             {
                 string str;
-                if (flag)
+                if (First)
                 {
                     str = string.Format(" and Address = '{0}' ", SqlText(this.TB_DIZHI.Text));
                 }
@@ -959,15 +916,13 @@ namespace Charge
                 {
                     str = string.Format(" Address = '{0}' ", SqlText(this.TB_DIZHI.Text));
                 }
-                string str6 = str;
-                text += str6;
-                flag = true;
+                whe += str;
+                First = true;
             }
-            bool flag8 = flag;
             string cmdText;
-            if (flag8)
+            if (First)
             {
-                cmdText = "SELECT * FROM Del where " + text;
+                cmdText = "SELECT * FROM Del where " + whe;
             }
             else
             {
@@ -975,12 +930,10 @@ namespace Charge
                 return;
             }
             DelRecord delRecord = default(DelRecord);
-            bool flag9 = StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat();
-            if (flag9)
+            if (StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat())
             {
                 DataTable dataTable = StartSql.glSqlManager.DataAdapter(cmdText);
-                bool flag10 = dataTable.Rows.Count == 0;
-                if (flag10)
+                if (dataTable.Rows.Count == 0)
                 {
                     // With no match, the previous list contents stay visible.
                     MessageBox.Show("无此销户记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -997,10 +950,8 @@ namespace Charge
                         delRecord.Company = dataRow["Company"].ToString();
                         delRecord.OpenTime = dataRow["OpenTime"].ToString();
                         delRecord.DelTime = dataRow["DelTime"].ToString();
-                        string s = dataRow["AccuSteam"].ToString();
-                        delRecord.AccuSteam = Convert.ToDecimal(s);
-                        s = dataRow["TotalPrice"].ToString();
-                        delRecord.TotalPrice = Convert.ToDecimal(s);
+                        delRecord.AccuSteam = Convert.ToDecimal(dataRow["AccuSteam"].ToString());
+                        delRecord.TotalPrice = Convert.ToDecimal(dataRow["TotalPrice"].ToString());
                         ListViewItem listViewItem = new ListViewItem();
                         listViewItem.Text = delRecord.UserID.ToString();
                         listViewItem.SubItems.Add(delRecord.UserCard.ToString());
@@ -1023,22 +974,19 @@ namespace Charge
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
-            bool flag = !this.ReadIC();
-            if (flag)
+            if (!this.ReadIC())
             {
                 MessageBox.Show("该卡未开卡", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
-                string str = string.Format(" UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
-                string cmdText = "SELECT * FROM InitCard where" + str + " order by Time asc";
+                string s = string.Format(" UserID = {0} and UserCard = {1}", Del.icmisc.UserID, Del.icmisc.UserCard);
+                string cmdText = "SELECT * FROM InitCard where" + s + " order by Time asc";
                 OpenCardRecord openCardRecord = default(OpenCardRecord);
-                bool flag2 = StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat();
-                if (flag2)
+                if (StartSql.glSqlManager != null && StartSql.glSqlManager.GetConnectStat())
                 {
                     DataTable dataTable = StartSql.glSqlManager.DataAdapter(cmdText);
-                    bool flag3 = dataTable.Rows.Count == 0;
-                    if (flag3)
+                    if (dataTable.Rows.Count == 0)
                     {
                         MessageBox.Show("无开卡记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -1072,8 +1020,7 @@ namespace Charge
         private void Del_FormClosed(object sender, FormClosedEventArgs e)
         {
             // rf_exit is called only for a handle that rf_init opened.
-            bool flag = this.icdev > 0;
-            if (flag)
+            if (this.icdev > 0)
             {
                 URF33.rf_exit(this.icdev);
             }
@@ -1081,8 +1028,7 @@ namespace Charge
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
