@@ -32,13 +32,13 @@ namespace Charge
             this.BTN_InitCard = new System.Windows.Forms.Button();
             this.BTN_Charge = new System.Windows.Forms.Button();
             this.BTN_System = new System.Windows.Forms.Button();
-            this.BTN_Del = new System.Windows.Forms.Button();
+            this.BTN_Account = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.BTN_Patch = new System.Windows.Forms.Button();
-            this.BTN_Del2 = new System.Windows.Forms.Button();
-            this.BTN_ROMOTE = new System.Windows.Forms.Button();
+            this.BTN_Del = new System.Windows.Forms.Button();
+            this.BTN_REMOTE = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -90,21 +90,21 @@ namespace Charge
             this.BTN_System.UseVisualStyleBackColor = false;
             this.BTN_System.Click += new System.EventHandler(this.BTN_System_Click);
             // 
-            // BTN_Del
+            // BTN_Account
             // 
-            this.BTN_Del.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.BTN_Del.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.BTN_Del.Image = ((System.Drawing.Image)(resources.GetObject("BTN_Del.Image")));
-            this.BTN_Del.Location = new System.Drawing.Point(820, 421);
-            this.BTN_Del.Margin = new System.Windows.Forms.Padding(2);
-            this.BTN_Del.Name = "BTN_Del";
-            this.BTN_Del.Size = new System.Drawing.Size(83, 89);
-            this.BTN_Del.TabIndex = 6;
-            this.BTN_Del.Text = "账户";
-            this.BTN_Del.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.BTN_Del.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.BTN_Del.UseVisualStyleBackColor = false;
-            this.BTN_Del.Click += new System.EventHandler(this.BTN_Del_Click);
+            this.BTN_Account.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.BTN_Account.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.BTN_Account.Image = ((System.Drawing.Image)(resources.GetObject("BTN_Account.Image")));
+            this.BTN_Account.Location = new System.Drawing.Point(820, 421);
+            this.BTN_Account.Margin = new System.Windows.Forms.Padding(2);
+            this.BTN_Account.Name = "BTN_Account";
+            this.BTN_Account.Size = new System.Drawing.Size(83, 89);
+            this.BTN_Account.TabIndex = 6;
+            this.BTN_Account.Text = "账户";
+            this.BTN_Account.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.BTN_Account.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.BTN_Account.UseVisualStyleBackColor = false;
+            this.BTN_Account.Click += new System.EventHandler(this.BTN_Account_Click);
             // 
             // pictureBox1
             // 
@@ -155,37 +155,37 @@ namespace Charge
             this.BTN_Patch.UseVisualStyleBackColor = false;
             this.BTN_Patch.Click += new System.EventHandler(this.BTN_Patch_Click);
             // 
-            // BTN_Del2
+            // BTN_Del
             // 
-            this.BTN_Del2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.BTN_Del2.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.BTN_Del2.Image = ((System.Drawing.Image)(resources.GetObject("button2.Image")));
-            this.BTN_Del2.Location = new System.Drawing.Point(340, 421);
-            this.BTN_Del2.Margin = new System.Windows.Forms.Padding(2);
-            this.BTN_Del2.Name = "button2";
-            this.BTN_Del2.Size = new System.Drawing.Size(83, 89);
-            this.BTN_Del2.TabIndex = 9;
-            this.BTN_Del2.Text = "销户";
-            this.BTN_Del2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.BTN_Del2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.BTN_Del2.UseVisualStyleBackColor = false;
-            this.BTN_Del2.Click += new System.EventHandler(this.BTN_Del2_Click);
+            this.BTN_Del.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.BTN_Del.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.BTN_Del.Image = ((System.Drawing.Image)(resources.GetObject("button2.Image")));
+            this.BTN_Del.Location = new System.Drawing.Point(340, 421);
+            this.BTN_Del.Margin = new System.Windows.Forms.Padding(2);
+            this.BTN_Del.Name = "button2";
+            this.BTN_Del.Size = new System.Drawing.Size(83, 89);
+            this.BTN_Del.TabIndex = 9;
+            this.BTN_Del.Text = "销户";
+            this.BTN_Del.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.BTN_Del.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.BTN_Del.UseVisualStyleBackColor = false;
+            this.BTN_Del.Click += new System.EventHandler(this.BTN_Del_Click);
             // 
-            // BTN_ROMOTE
+            // BTN_REMOTE
             // 
-            this.BTN_ROMOTE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.BTN_ROMOTE.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.BTN_ROMOTE.Image = ((System.Drawing.Image)(resources.GetObject("BTN_ROMOTE.Image")));
-            this.BTN_ROMOTE.Location = new System.Drawing.Point(703, 421);
-            this.BTN_ROMOTE.Margin = new System.Windows.Forms.Padding(2);
-            this.BTN_ROMOTE.Name = "BTN_ROMOTE";
-            this.BTN_ROMOTE.Size = new System.Drawing.Size(83, 89);
-            this.BTN_ROMOTE.TabIndex = 11;
-            this.BTN_ROMOTE.Text = "远程";
-            this.BTN_ROMOTE.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.BTN_ROMOTE.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.BTN_ROMOTE.UseVisualStyleBackColor = false;
-            this.BTN_ROMOTE.Click += new System.EventHandler(this.BTN_ROMOTE_Click);
+            this.BTN_REMOTE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.BTN_REMOTE.Font = new System.Drawing.Font("微软雅黑", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.BTN_REMOTE.Image = ((System.Drawing.Image)(resources.GetObject("BTN_REMOTE.Image")));
+            this.BTN_REMOTE.Location = new System.Drawing.Point(703, 421);
+            this.BTN_REMOTE.Margin = new System.Windows.Forms.Padding(2);
+            this.BTN_REMOTE.Name = "BTN_REMOTE";
+            this.BTN_REMOTE.Size = new System.Drawing.Size(83, 89);
+            this.BTN_REMOTE.TabIndex = 11;
+            this.BTN_REMOTE.Text = "远程";
+            this.BTN_REMOTE.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.BTN_REMOTE.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.BTN_REMOTE.UseVisualStyleBackColor = false;
+            this.BTN_REMOTE.Click += new System.EventHandler(this.BTN_REMOTE_Click);
             // 
             // Fm_View
             // 
@@ -194,12 +194,12 @@ namespace Charge
             this.BackColor = System.Drawing.Color.White;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(1018, 545);
-            this.Controls.Add(this.BTN_ROMOTE);
+            this.Controls.Add(this.BTN_REMOTE);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.BTN_Del2);
+            this.Controls.Add(this.BTN_Del);
             this.Controls.Add(this.BTN_Patch);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.BTN_Del);
+            this.Controls.Add(this.BTN_Account);
             this.Controls.Add(this.BTN_System);
             this.Controls.Add(this.BTN_Charge);
             this.Controls.Add(this.BTN_InitCard);
@@ -222,12 +222,12 @@ namespace Charge
         private System.Windows.Forms.Button BTN_InitCard;
         private System.Windows.Forms.Button BTN_Charge;
         private System.Windows.Forms.Button BTN_System;
-        private System.Windows.Forms.Button BTN_Del;
+        private System.Windows.Forms.Button BTN_Account;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button BTN_Patch;
-        private System.Windows.Forms.Button BTN_Del2;
-        private System.Windows.Forms.Button BTN_ROMOTE;
+        private System.Windows.Forms.Button BTN_Del;
+        private System.Windows.Forms.Button BTN_REMOTE;
     }
 }

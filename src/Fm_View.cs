@@ -115,7 +115,7 @@ namespace Charge
             Application.Exit();
         }
 
-        private void BTN_Del_Click(object sender, EventArgs e)
+        private void BTN_Account_Click(object sender, EventArgs e)
         {
             Account account = new Account();
             account.Show();
@@ -138,7 +138,7 @@ namespace Charge
             reissue.Show();
         }
 
-        private void BTN_Del2_Click(object sender, EventArgs e)
+        private void BTN_Del_Click(object sender, EventArgs e)
         {
             Del del = new Del();
             del.Show();
@@ -233,7 +233,7 @@ namespace Charge
         /// <summary>
         /// The remote form is offered only for SQLTYPE 0.
         /// </summary>
-        private void BTN_ROMOTE_Click(object sender, EventArgs e)
+        private void BTN_REMOTE_Click(object sender, EventArgs e)
         {
             if (SqlManager.SQLTYPE == 0)
             {

@@ -91,7 +91,7 @@ namespace Charge.Tests
             StartSql.glSqlManager.ExecuteUpdate("INSERT INTO Regist(Info, Passwd) VALUES('" + Fm_Regist.GetSerialNumber() + "', '')");
             Fm_View view = new Fm_View();
             view.Show();
-            string[] buttons = { "BTN_InitCard_Click", "BTN_Charge_Click", "BTN_Patch_Click", "BTN_Del2_Click", "BTN_System_Click", "BTN_Del_Click" };
+            string[] buttons = { "BTN_InitCard_Click", "BTN_Charge_Click", "BTN_Patch_Click", "BTN_Del_Click", "BTN_System_Click", "BTN_Account_Click" };
             Type[] windows = { typeof(InitCard), typeof(Recharge), typeof(Reissue), typeof(Del), typeof(SystemInfo), typeof(Account) };
             for (int i = 0; i < buttons.Length; i++)
             {
@@ -102,7 +102,7 @@ namespace Charge.Tests
                 Assert.True(opened.Visible);
                 opened.Close();
             }
-            Assert.Equal(new[] { "本地数据库，无法调用远程功能。" }, Ui.Do(() => Ui.Click(view, "BTN_ROMOTE_Click")));
+            Assert.Equal(new[] { "本地数据库，无法调用远程功能。" }, Ui.Do(() => Ui.Click(view, "BTN_REMOTE_Click")));
             view.Dispose();
         }
 
