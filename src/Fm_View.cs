@@ -68,7 +68,7 @@ namespace Charge
                 string ext;
                 // SQLTYPE 0 backs up with a T-SQL BACKUP command to a .bak file. Any other value
                 // copies the SQLite database to a .db file.
-                if (SqlManager.SQLTYPE == 0)
+                if (SqlManager.SQLTYPE == (int)SqlManager.SQLTYPEINT.MICROSOFT)
                 {
                     ext = ".bak";
                 }
@@ -95,7 +95,7 @@ namespace Charge
                 // The parts are not zero-padded, so 1:02:03 gives "123" and stamps vary in length.
                 string stamp = string.Format("{0}{1}{2}{3}{4}{5}", t.Year, t.Month, t.Day, t.Hour, t.Minute, t.Second);
                 string bakFile = bakDir + "\\" + "ChargeManager" + stamp;
-                if (SqlManager.SQLTYPE == 0)
+                if (SqlManager.SQLTYPE == (int)SqlManager.SQLTYPEINT.MICROSOFT)
                 {
                     bakFile += ".bak";
                     // Single quotes are doubled for the T-SQL string literal. The server resolves
@@ -235,7 +235,7 @@ namespace Charge
         /// </summary>
         private void BTN_REMOTE_Click(object sender, EventArgs e)
         {
-            if (SqlManager.SQLTYPE == 0)
+            if (SqlManager.SQLTYPE == (int)SqlManager.SQLTYPEINT.MICROSOFT)
             {
                 Remote remote = new Remote();
                 remote.Show();

@@ -18,7 +18,7 @@ namespace Charge
         public enum SQLTYPEINT
         {
             MICROSOFT = 0,
-            SQLLIGHT = 1,
+            SQLITE = 1,
         }
 
         private static SqlManager _Instance;
@@ -107,7 +107,7 @@ namespace Charge
         }
         private void ConnectSQL()
         {
-            if (nSqlType == 0)//MS SQL 数据库
+            if (nSqlType == (int)SQLTYPEINT.MICROSOFT)//MS SQL 数据库
             {
                 string strSql = "Data Source=" + strDBHost + ";User ID = " + strDBUser + " ; Password= " + strDBPass + ";Initial Catalog=" + strDBName;
 
@@ -148,7 +148,7 @@ namespace Charge
         {
             if (bConnected)
             {
-                if (nSqlType == 0)
+                if (nSqlType == (int)SQLTYPEINT.MICROSOFT)
                     sqlCn.Close();
                 else
                     sqliteCn.Close();
@@ -195,7 +195,7 @@ namespace Charge
         public DataTable DataAdapter(string sql)
         {
             DataTable dt = new DataTable();
-            if (nSqlType == 0)
+            if (nSqlType == (int)SQLTYPEINT.MICROSOFT)
             {
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, sqlCn);
                 adapter.Fill(dt);
@@ -210,7 +210,7 @@ namespace Charge
         public bool ExecuteUpdate(string sql)
         {
             int n = 0;
-            if (nSqlType == 0)
+            if (nSqlType == (int)SQLTYPEINT.MICROSOFT)
             {
                 SqlCommand cmd = new SqlCommand(sql, sqlCn);
                 n = cmd.ExecuteNonQuery();

@@ -141,7 +141,7 @@ namespace Charge
             }
             if (_param.strDBType == "1")
             {
-                SqlManager.SQLTYPE = (int)SqlManager.SQLTYPEINT.SQLLIGHT;
+                SqlManager.SQLTYPE = (int)SqlManager.SQLTYPEINT.SQLITE;
             }
             else
             {

@@ -58,7 +58,7 @@ namespace Charge
         /// </summary>
         private void BT_IMPORT_Click(object sender, EventArgs e)
         {
-            if (SqlManager.SQLTYPE == 0)
+            if (SqlManager.SQLTYPE == (int)SqlManager.SQLTYPEINT.MICROSOFT)
             {
                 MessageBox.Show("MS SQL数据库，无法导入。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
