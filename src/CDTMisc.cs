@@ -46,13 +46,11 @@ namespace Charge
         public static void CalLrc(byte[] buf, int len, out ushort LRC)
         {
             byte temp = 0;
-            ushort a;
             for (int i = 0; i < len; i++)
             {
                 temp = (byte)(temp + buf[i]);
             }
-            a = (ushort)(256 - temp);
-            LRC = a;
+            LRC = (ushort)(256 - temp);
         }
         #endregion
 

@@ -25,7 +25,7 @@ namespace Charge
                 sfd.Filter = "Excel 工作簿(*.xls)|*.xls";
                 // Month and day are not zero-padded, so month 3 and day 5 give the suffix "35".
                 sfd.FileName = string.Format("{0}{1}{2}{3}.xls",str1,DateTime.Now.Year,DateTime.Now.Month,DateTime.Now.Day);
-                sfd.InitialDirectory = Environment.CurrentDirectory.ToString();
+                sfd.InitialDirectory = Environment.CurrentDirectory;
                 sfd.RestoreDirectory = true;
 
                 if (sfd.ShowDialog() == DialogResult.OK)

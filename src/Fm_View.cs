@@ -58,7 +58,7 @@ namespace Charge
             if (StartSql.YOUKE != 1)
             {
                 //关闭时备份数据库
-                string bakDir = Environment.CurrentDirectory.ToString() + "\\ChargeDBbak";
+                string bakDir = Environment.CurrentDirectory + "\\ChargeDBbak";
                 if (!Directory.Exists(bakDir))
                 {
                     Directory.CreateDirectory(bakDir);

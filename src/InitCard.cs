@@ -54,7 +54,7 @@ namespace Charge
             }
 
             // Only tag type 4 is accepted. Any other type stops here before a key is loaded.
-            if (TagType == 4)//4为misfire1卡
+            if (TagType == 4)//4为Mifare1卡
             {
             }
             else
@@ -143,7 +143,7 @@ namespace Charge
                 return false;
             }
 
-            if (TagType == 4)//4为misfire1卡
+            if (TagType == 4)//4为Mifare1卡
             {
             }
             else
@@ -212,7 +212,7 @@ namespace Charge
                 return false;
             }
 
-            if (TagType == 4)//4为misfire1卡
+            if (TagType == 4)//4为Mifare1卡
             {
             }
             else
@@ -385,7 +385,7 @@ namespace Charge
 
             // This is seconds since 1970-01-01, counted in local time because DateTime.Now is
             // local. It is truncated to int before being stored in bytes 6-9.
-            int secs = (int)((System.TimeSpan)(dt1-d1970)).TotalSeconds;//时间转秒
+            int secs = (int)(dt1-d1970).TotalSeconds;//时间转秒
             Array.Copy(CDTVar.Value2Byte_N(secs), 0, buf, 6, 4);
             // Bytes 10-13 are written as zero.
             Array.Copy(CDTVar.Value2Byte_N(0), 0, buf, 10, 4);
@@ -643,12 +643,12 @@ namespace Charge
         private void TS_BTN_QUERYALL_Click(object sender, EventArgs e)
         {
             DateTime d1970 = DateTime.Parse("1970-1-1 0:0:0");
-            TimeSpan ts1 = DateTime.Parse(toolStrip1.Items[6].Text.ToString()) - d1970;
+            TimeSpan ts1 = DateTime.Parse(toolStrip1.Items[6].Text) - d1970;
             int start = (int)ts1.TotalSeconds;//时间转秒
 
             // The end date is extended to 23:59:59 so the whole last day is included. For example,
             // picking the same day for both shows that full day.
-            TimeSpan ts2 = DateTime.Parse(toolStrip1.Items[8].Text.ToString() + " 23:59:59") - d1970;
+            TimeSpan ts2 = DateTime.Parse(toolStrip1.Items[8].Text + " 23:59:59") - d1970;
             int end = (int)ts2.TotalSeconds;//时间转秒
 
             if(end < start)
@@ -665,7 +665,7 @@ namespace Charge
             {
                 // strTime is parsed back into seconds, so it must stay in a format that
                 // DateTime.Parse accepts.
-                int tmptime = (int)((System.TimeSpan)(DateTime.Parse(lOpenCard[i].strTime) - d1970)).TotalSeconds;//时间转秒
+                int tmptime = (int)(DateTime.Parse(lOpenCard[i].strTime) - d1970).TotalSeconds;//时间转秒
                 if ((tmptime >= start) && (tmptime <= end))
                 {
                     ListViewItem item = new ListViewItem();
@@ -783,7 +783,7 @@ namespace Charge
         {
 
             string strTmp;
-            strTmp = string.Format("开卡记录查询");
+            strTmp = "开卡记录查询";
             e.Graphics.DrawString(strTmp, new Font(new FontFamily("黑体"), 20), Brushes.Black, 310, 50);
             strTmp = string.Format("软件版本 V{0}", System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location).ProductVersion);
             e.Graphics.DrawString(strTmp, new Font(new FontFamily("黑体"), 10), Brushes.Blue, 690, 120);
@@ -902,7 +902,7 @@ namespace Charge
                 return false;
             }
 
-            if (TagType == 4)//4为misfire1卡
+            if (TagType == 4)//4为Mifare1卡
             {
             }
             else
@@ -970,7 +970,7 @@ namespace Charge
                 return false;
             }
 
-            if (TagType == 4)//4为misfire1卡
+            if (TagType == 4)//4为Mifare1卡
             {
             }
             else
@@ -1271,7 +1271,7 @@ namespace Charge
             Array.Copy(CDTVar.Value2Byte_N(tmpRecord.UserID), 0, buf, 4, 2);
             DateTime d1970 = DateTime.Parse("1970-1-1 0:0:0");
 
-            int secs = (int)((System.TimeSpan)(dt1 - d1970)).TotalSeconds;//时间转秒
+            int secs = (int)(dt1 - d1970).TotalSeconds;//时间转秒
             Array.Copy(CDTVar.Value2Byte_N(secs), 0, buf, 6, 4);
             Array.Copy(CDTVar.Value2Byte_N(0), 0, buf, 10, 4);
             ushort crc = ICDes.DoCRC16(buf);

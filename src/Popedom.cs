@@ -87,7 +87,7 @@ namespace Charge
         /// <summary>
         /// server open port
         /// </summary>
-        private static uint m_nPort = (uint)5008;
+        private static uint m_nPort = 5008;
         /// <summary>
         /// This is the heartbeat period in seconds. Twice this value is the idle limit, and this
         /// value times 500 ms is the sweep pause.
@@ -381,7 +381,7 @@ namespace Charge
         }
 
 	    private uint _user_amount;
-        public delegate void LoingEventHandler(GprsEventArgs e);
+        public delegate void LoginEventHandler(GprsEventArgs e);
         public delegate void ReceiveDataEventHandler(GprsEventArgs e);
     }
 
@@ -395,7 +395,7 @@ namespace Charge
         /// </summary>
         public static ushort MAX_RECEIVE_LEN = 1024;
         public static int GPRS_READ_ERRCNT = 2;
-        private byte[] m_ReviceBuf = new byte[MAX_RECEIVE_LEN];
+        private byte[] m_ReceiveBuf = new byte[MAX_RECEIVE_LEN];
         public int m_nStatID;
         public string m_strStatName;
         public string m_strGPRSID;
@@ -485,15 +485,15 @@ namespace Charge
                             {
                                 String strR = String.Format("{0},{1} {2} {3} {4} {5}\r\n"
                                     , m_nReceiveLen
-                                    , m_ReviceBuf[0]
-                                    , m_ReviceBuf[1]
-                                    , m_ReviceBuf[2]
-                                    , m_ReviceBuf[3]
-                                    , m_ReviceBuf[4]);
-                                Array.Copy(m_ReviceBuf, cmdbuf, m_nReceiveLen);
+                                    , m_ReceiveBuf[0]
+                                    , m_ReceiveBuf[1]
+                                    , m_ReceiveBuf[2]
+                                    , m_ReceiveBuf[3]
+                                    , m_ReceiveBuf[4]);
+                                Array.Copy(m_ReceiveBuf, cmdbuf, m_nReceiveLen);
                                 // The reply's CRC covers every byte except its last two, which
                                 // hold the high and then the low CRC byte.
-                                CDTMisc.CalCrc(cmdbuf, (ushort)(m_nReceiveLen - 2), out crch, out crcl);
+                                CDTMisc.CalCrc(cmdbuf, m_nReceiveLen - 2, out crch, out crcl);
                                 if (cmdbuf[0] == this.m_nDevAddr)
                                 {
                                     if (cmdbuf[m_nReceiveLen - 2] == crch
@@ -577,7 +577,7 @@ namespace Charge
                 len2 = (ushort)buf.Length;
             }
             m_nReceiveLen = len2;
-            Array.Copy(buf, m_ReviceBuf, len2);
+            Array.Copy(buf, m_ReceiveBuf, len2);
             return len2;
         }
     }

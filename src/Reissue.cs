@@ -489,7 +489,7 @@ namespace Charge
             }
             // The database record is written only after the card write succeeds. If this step
             // fails, the card has already been written.
-            if (StartSql.WriteRessiueCard(rr) == false)
+            if (StartSql.WriteReissueCard(rr) == false)
             {
                 MessageBox.Show("补卡数据库记录失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error); 
                 return;
@@ -706,10 +706,10 @@ namespace Charge
         private void TS_BTN_QUERYALL_Click(object sender, EventArgs e)
         {
             DateTime DT1970 = DateTime.Parse("1970/01/01");//从1970年开始算起的秒数DT1970
-            TimeSpan t = DateTime.Parse(toolStrip1.Items[4].Text.ToString()) - DT1970;
+            TimeSpan t = DateTime.Parse(toolStrip1.Items[4].Text) - DT1970;
             int timeS = (int)t.TotalSeconds;
             // The end date is extended to 23:59:59 so the whole end day is included.
-            TimeSpan t2 = DateTime.Parse(toolStrip1.Items[6].Text.ToString() + " 23:59:59") - DT1970;
+            TimeSpan t2 = DateTime.Parse(toolStrip1.Items[6].Text + " 23:59:59") - DT1970;
             int timeE = (int)t2.TotalSeconds;
 
             if (timeE < timeS)
@@ -737,7 +737,7 @@ namespace Charge
             if ((StartSql.glSqlManager != null) && StartSql.glSqlManager.GetConnectStat())
             {
                 DataTable dtvalues = new DataTable();
-                dtvalues = StartSql.glSqlManager.DataAdapter(sql.ToString());
+                dtvalues = StartSql.glSqlManager.DataAdapter(sql);
 
                 foreach (DataRow row in dtvalues.Rows) //读取数据显示在listView1上
                 {

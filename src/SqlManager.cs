@@ -179,7 +179,7 @@ namespace Charge
         }
         public bool ImportSqliteDB(string path)
         { 
-            string path_ = System.Environment.CurrentDirectory.ToString() + "\\ChargeManager.db";
+            string path_ = System.Environment.CurrentDirectory + "\\ChargeManager.db";
             DisConnSQL();
             try
             {

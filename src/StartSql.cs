@@ -230,7 +230,7 @@ namespace Charge
         }
 
         //重刷卡录入信息
-        public static bool WriteRessiueCard(ReissueRecord reissueRcd)
+        public static bool WriteReissueCard(ReissueRecord reissueRcd)
         {
             bool succ = false;
             StringBuilder CmdString = new StringBuilder("INSERT INTO Reissue(UserCard , ManagerID , UserID , Time, State, Company, Phone, Name, Address) VALUES('");
@@ -333,10 +333,10 @@ namespace Charge
 
             //构造SQL语句
             StringBuilder CmdString = new StringBuilder("UPDATE Manager Set Password='");
-            CmdString.Append(SqlText(manager.Password.ToString())).Append("'  ");
+            CmdString.Append(SqlText(manager.Password)).Append("'  ");
             CmdString.Append("Where ManagerID = '");
             CmdString.Append(manager.ManagerID.ToString()).Append("' AND LoginName='");
-            CmdString.Append(SqlText(manager.LoginName.ToString())).Append("'  ");
+            CmdString.Append(SqlText(manager.LoginName)).Append("'  ");
             //获取更新结果
             if (glSqlManager != null && glSqlManager.GetConnectStat())
             {
