@@ -33,37 +33,37 @@ namespace Charge
 
         [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "start_gprs_server")]
         public static extern int start_gprs_server(IntPtr hWnd, int wMsg, int nServerPort, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "start_net_service")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "start_net_service")]
         public static extern int start_net_service(IntPtr hWnd, int wMsg, int nServerPort, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
 
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "stop_gprs_server")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "stop_gprs_server")]
         public static extern int stop_gprs_server([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "stop_net_service")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "stop_net_service")]
         public static extern int stop_net_service([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
 
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "do_read_proc")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "do_read_proc")]
         public static extern int do_read_proc(ref GPRS_DATA_RECORD recdPtr, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess, bool reply);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "do_send_user_data")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "do_send_user_data")]
         public static extern int do_send_user_data([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] String userid, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeConst = 1024)]byte[] data, int len, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "do_close_one_user")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "do_close_one_user")]
         public static extern int do_close_one_user([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] String userid, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] StringBuilder mess);
 
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "get_user_info")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "get_user_info")]
         public static extern int get_user_info([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] String userid, ref GPRS_USER_INFO infoPtr);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "get_user_at")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "get_user_at")]
         public static extern int get_user_at(int index, ref GPRS_USER_INFO infoPtr);
 
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "SetWorkMode")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "SetWorkMode")]
         public static extern int SetWorkMode(int nWorkMode);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "SelectProtocol")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "SelectProtocol")]
         public static extern int SelectProtocol(int nProtocol);
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "get_max_user_amount")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "get_max_user_amount")]
         public static extern uint get_max_user_amount();
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "get_online_user_amount")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "get_online_user_amount")]
         public static extern uint get_online_user_amount();
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "GetCurrentIP")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "GetCurrentIP")]
         public static extern uint GetCurrentIP();
-        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll ", EntryPoint = "SetCustomIP")]
+        [System.Runtime.InteropServices.DllImport("wcomm_dll.dll", EntryPoint = "SetCustomIP")]
         public static extern void SetCustomIP(uint ip);
 
         public const int WM_DTU = 1124;//GPRS通信模块的事件触发消息通知
