@@ -642,7 +642,7 @@ namespace Charge
         }
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            Excel1.ExcelExport(this.listView1, "销户");
+            Excel.ExcelExport(this.listView1, "销户");
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)

@@ -878,7 +878,7 @@ namespace Charge
 
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            Excel1.ExcelExport(listView1, "开卡");
+            Excel.ExcelExport(listView1, "开卡");
         }
 
         /// <summary>

@@ -1225,7 +1225,7 @@ namespace Charge
 
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            Excel1.ExcelExport(this.listView1, "充值");
+            Excel.ExcelExport(this.listView1, "充值");
         }
 
         private void TS_TB_BIANHAO_TextChanged(object sender, EventArgs e)

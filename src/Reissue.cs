@@ -694,7 +694,7 @@ namespace Charge
         #region 导出
         private void toolStripButton3_Click_1(object sender, EventArgs e)
         {
-            Excel1.ExcelExport(this.listView1, "补卡");
+            Excel.ExcelExport(this.listView1, "补卡");
         }
         #endregion
         #region 查询按时间

@@ -1,7 +1,7 @@
 /*
  * 替身 (stand-in): GPRS 网关库 wcomm_dll 的替身，不是真的网关。
  * 没有终端会连上来：启动、停止服务成功，do_read_proc 不交出数据包，在线用户数为 0，
- * 向终端发送数据总是失败。只有 Popedom.cs 调用的函数。
+ * 向终端发送数据总是失败。只有 GPRSAgent.cs 调用的函数。
  * 由 src/Charge.csproj 编译为程序目录下的 libwcomm_dll.so。
  */
 #include <string.h>

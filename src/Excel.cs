@@ -10,7 +10,7 @@ namespace Charge
     /// Writes the rows of a ListView to an .xls workbook. Every cell is written as text. Any error
     /// is shown in a message box instead of being thrown.
     /// </summary>
-    class Excel1
+    class Excel
     {
         public static void ExcelExport(ListView lv,string str1)
         {
