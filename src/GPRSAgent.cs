@@ -483,13 +483,6 @@ namespace Charge
                             // keeps waiting.
                             if (m_bReceiveFlag && m_nReceiveLen >= 5)
                             {
-                                String strR = String.Format("{0},{1} {2} {3} {4} {5}\r\n"
-                                    , m_nReceiveLen
-                                    , m_ReceiveBuf[0]
-                                    , m_ReceiveBuf[1]
-                                    , m_ReceiveBuf[2]
-                                    , m_ReceiveBuf[3]
-                                    , m_ReceiveBuf[4]);
                                 Array.Copy(m_ReceiveBuf, cmdbuf, m_nReceiveLen);
                                 // The reply's CRC covers every byte except its last two, which
                                 // hold the high and then the low CRC byte.
